@@ -46,6 +46,9 @@ namespace UnityEngine{
 			}
 		}
 
+		private static bool IsLive(MonoBehaviour theBehaviour){
+			return !theBehaviour.itsDestroyed&&theBehaviour.enabled&&theBehaviour.gameObject.activeInHierarchy;
+		}
 		//one frame: Awake, Start, Update, then the coroutines
 		public static void Step(float theDeltaTime){
 			Time.frameCount++;
@@ -55,13 +58,13 @@ namespace UnityEngine{
 
 			AwakeActive();
 			foreach(var theBehaviour in itsBehaviours.ToArray()){
-				if(theBehaviour.itsAwoken&&!theBehaviour.itsStarted&&!theBehaviour.itsDestroyed&&theBehaviour.enabled&&theBehaviour.gameObject.activeInHierarchy){
+				if(theBehaviour.itsAwoken&&!theBehaviour.itsStarted&&IsLive(theBehaviour)){
 					theBehaviour.itsStarted=true;
 					theBehaviour.Call("Start");
 				}
 			}
 			foreach(var theBehaviour in itsBehaviours.ToArray()){
-				if(theBehaviour.itsStarted&&!theBehaviour.itsDestroyed&&theBehaviour.enabled&&theBehaviour.gameObject.activeInHierarchy){
+				if(theBehaviour.itsStarted&&IsLive(theBehaviour)){
 					theBehaviour.Call("Update");
 				}
 			}

@@ -84,13 +84,13 @@ namespace UnityEngine{
 	public class MonoBehaviour:Behaviour{
 		internal bool itsAwoken,itsStarted;
 
-		internal void Call(string theMethod){
-			GetType().GetMethod(theMethod,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic)?.Invoke(this,null);
+		//a message such as Awake or Update, when the script has it
+		internal object Call(string theMethod){
+			return GetType().GetMethod(theMethod,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic)?.Invoke(this,null);
 		}
 		//a coroutine by method name: it runs to its first yield here, then in the frame loop
 		public void StartCoroutine(string theMethod){
-			var theMethodInfo=GetType().GetMethod(theMethod,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic);
-			Engine.Run((IEnumerator)theMethodInfo.Invoke(this,null));
+			Engine.Run((IEnumerator)Call(theMethod));
 		}
 		public static void print(object theMessage){
 			System.Console.WriteLine(theMessage);
