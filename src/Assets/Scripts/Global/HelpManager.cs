@@ -48,12 +48,12 @@ public class HelpManager:MonoBehaviour{
 		var theMeshType=SpriteMeshType.FullRect;
 
 		itsHelpContents=new Sprite[4];
-		var xTexture=AlphaTextureUtil.MakeWhiteTexture(itsAlphaTexture);
+		var theWhiteTexture=AlphaTextureUtil.MakeWhiteTexture(itsAlphaTexture);
 		for(int x=0;x<2;x++){
 			for(int y=0;y<2;y++){
 				int id=y*2+x;
 				var theRect=new Rect(x*512,664-y*470,512,360);
-				itsHelpContents[id]=Sprite.Create(xTexture,theRect,theCenterPivot,thePixelsPerUnit,theExpand,theMeshType);
+				itsHelpContents[id]=Sprite.Create(theWhiteTexture,theRect,theCenterPivot,thePixelsPerUnit,theExpand,theMeshType);
 			}
 		}
 
@@ -64,22 +64,22 @@ public class HelpManager:MonoBehaviour{
 		//HelpLabel
 		{
 			var theRect=new Rect(514,2,508,60);
-			theChildTransform.Find("HelpLabel").GetComponent<Image>().sprite=Sprite.Create(xTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
+			theChildTransform.Find("HelpLabel").GetComponent<Image>().sprite=Sprite.Create(theWhiteTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
 		}
 
 		//pagelabel
 		{
 			var theRect=new Rect(4,2,120,60);
-			theChildTransform.Find("PageLabel1").GetComponent<Image>().sprite=Sprite.Create(xTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
+			theChildTransform.Find("PageLabel1").GetComponent<Image>().sprite=Sprite.Create(theWhiteTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
 
 			theRect=new Rect(132,2,120,60);
-			theChildTransform.Find("PageLabel2").GetComponent<Image>().sprite=Sprite.Create(xTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
+			theChildTransform.Find("PageLabel2").GetComponent<Image>().sprite=Sprite.Create(theWhiteTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
 
 			theRect=new Rect(260,2,120,60);
-			theChildTransform.Find("PageLabel3").GetComponent<Image>().sprite=Sprite.Create(xTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
+			theChildTransform.Find("PageLabel3").GetComponent<Image>().sprite=Sprite.Create(theWhiteTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
 
 			theRect=new Rect(388,2,120,60);
-			theChildTransform.Find("PageLabel4").GetComponent<Image>().sprite=Sprite.Create(xTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
+			theChildTransform.Find("PageLabel4").GetComponent<Image>().sprite=Sprite.Create(theWhiteTexture,theRect,theCenterPivot,thePixelsPerUnit2,theExpand,theMeshType);
 		}
 	}
 	#endregion
