@@ -1,5 +1,5 @@
 public class HighScoreTable{
-	private int[] itsTable; //0=best, 0=empty
+	private int[] itsTable; //[0]=best, 0=empty
 	private int itsUpdateRank;
 
 	public HighScoreTable(int theSize){

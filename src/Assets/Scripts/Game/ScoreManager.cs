@@ -44,9 +44,9 @@ public class ScoreManager:MonoBehaviour{
 
 	//try
 	public void SetScore(int theIndex,int theTestAngle){
-		int theAmount=Mathf.Max(theTestAngle-(180),0); //180°離れてるとミス。
-		int theTurn=theAmount/(360);
-		int theError=Mathf.Abs(theAmount%(360)-(180)); //0 〜 180（＝ミス）
+		int theAmount=Mathf.Max(theTestAngle-180,0); //180°離れてるとミス。
+		int theTurn=theAmount/360;
+		int theError=Mathf.Abs(theAmount%360-180); //0 〜 180（＝ミス）
 		int theGoodness=Mathf.Max(100-(theError*3)-(theTurn*20),0); //-1以下もいらない。
 		itsTotalScore+=theGoodness;
 
